@@ -165,6 +165,7 @@ public class AIO : MonoBehaviour {
 
     public void BTitle()
     {
+        GameOver();
         SceneManager.LoadScene("Ten");
     }
 

@@ -41,6 +41,7 @@ public class CNext : MonoBehaviour {
             // With MEN 8, clearing stage 8 makes men 9 and loads "Ten". Otherwise, for example,
             // men 3 loads "Men3".
             if (AKyouyuu.Instance.men > AKyouyuu.Instance.MEN) {
+                GameOver();
                 SceneManager.LoadScene( "Ten" );
             } else {
                 SceneManager.LoadScene( "Men" + AKyouyuu.Instance.men.ToString() );
