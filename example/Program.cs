@@ -60,9 +60,9 @@ static class Program {
             Animator a = jiki.GetComponent<Animator>();
             s += $" player=({jiki.transform.position.x:0.00},{jiki.transform.position.y:0.00})"
                 + (jiki.GetComponent<SpriteRenderer>().flipX ? " left" : " right")
-                + string.Concat(new[] { "aruku", "tobu", "taore" }.Where(a.GetBool).Select(n => " " + n))
-                + $" jyoutai={ky.jyoutai} lives={ky.inoti} stage={ky.men} score={ky.sukoa} mode={ky.game_mode}";
+                + string.Concat(new[] { "aruku", "tobu", "taore" }.Where(a.GetBool).Select(n => " " + n)) + $" jyoutai={ky.jyoutai}";
         }
+        if (ky != null) s += $" lives={ky.inoti} stage={ky.men} score={ky.sukoa} mode={ky.game_mode}";
         Console.WriteLine(s);
     }
 

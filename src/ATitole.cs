@@ -19,6 +19,11 @@ public class ATitole : MonoBehaviour {
         //new
         sd = ShiyoureiLoad();
         if (sd != null) {
+            // After a game, the higher of its score and the saved one is kept as the best score.
+            if (ky.sukoa > sd.sukoaM) {
+                sd.sukoaM = ky.sukoa;
+                ShiyoureiSave( sd );
+            }
             Text s = GameObject.Find( "Ten" ).GetComponent<Text>();
             s.text = "SCORE_"+sd.sukoaM.ToString();
             InputField text = GameObject.Find("Namae").GetComponent<InputField>();
@@ -58,7 +63,7 @@ public class ATitole : MonoBehaviour {
     /// <summary>
     /// テイク5　ボタン
     /// </summary>
-    private void Namae()
+    public void Namae()
     {
         InputField text = GameObject.Find("Namae").GetComponent<InputField>();
         // Saves only when the field differs from the stored name.

@@ -21,7 +21,7 @@ static class HostRun {
         return output;
     }
 
-    public static string Run(params string[] lines) => Run(NewFolder(), "en_US.UTF-8", lines);
+    public static string Play(params string[] lines) => Run(NewFolder(), "en_US.UTF-8", lines);
 
     public static string[] Status(string output) => output.Split('\n').Where(l => l.StartsWith("[")).ToArray();
 
