@@ -117,8 +117,8 @@ static class Program {
         }
         int block = LayerMask.NameToLayer("Block");
         Obj("Main Camera").AddComponent<Camera>().backgroundColor = new Color(0.2f, 0.6f, 1);
-        Box("Jimen", 4, -0.5f, 32, 1, false).layer = block;
-        Box("Jimen2", -22, -0.5f, 16, 1, false).layer = block;
+        Box("Jimen", 4, -4.5f, 32, 9, false).layer = block;
+        Box("Jimen2", -22, -4.5f, 16, 9, false).layer = block;
         Box("Renga", -3, 2.5f, 2, 1, false).layer = block;
         Box("Sita", 0, -10, 200, 2, false).tag = "Sita";
         Obj("StratPont", 0, 0.5f);
@@ -129,7 +129,7 @@ static class Program {
         Obj("DokanDeguti", 3, 4.5f, dokan);
         Box("Tama", -11, 0.5f, 0.5f, 0.5f, true).AddComponent<TamaTest>();
         GameObject map = Obj("Map");
-        Hou(map, "Hou1", 'I', -6, 2.5f, 0.4f).xp = -0.05f;
+        Hou(map, "Hou1", 'I', -6, 2.5f, 0.4f).xp = 0.05f;
         Hou(map, "Hou2", 'T', -3, 3.25f, 0.4f).yp = 400;
         CGimikku v = Hou(map, "Hou3", 'V', -9, 2.75f, 1.7f);
         v.transform.parent.Find("Tama").gameObject.tag = "Tama";

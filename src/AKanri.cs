@@ -69,7 +69,9 @@ public class AKanri {
     public void StratObjKanri(MonoBehaviour mb) {
         isLoop = true;
         isLoop2 = true;
-        // Two timers: a 1 s gimmick reset check and a 0.1 s position send.
+        // Two timers: a 1 s gimmick reset check and a 0.1 s position send. Those of an earlier
+        // start stop, so one pair counts the gimmicks down and sends.
+        mb.StopAllCoroutines();
         mb.StartCoroutine(TimerByou(1f));
         mb.StartCoroutine(TimerMiri(0.1f));
     }

@@ -322,7 +322,7 @@ namespace UnityEngine {
         }
 
         // Each body falls under gravity and moves by its velocity, one axis at a time; a solid box
-        // stops against another. Boxes that first touch, where one has a body, get Unity's messages.
+        // stops against another (on landing or under a ceiling, sideways too). Boxes that first touch, where one has a body, get Unity's messages.
         static void Physics() {
             List<BoxCollider2D> boxes = Boxes().ToList();
             foreach (Rigidbody2D rb in All().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
@@ -355,10 +355,14 @@ namespace UnityEngine {
             if (own == null || own.isTrigger) return;
             foreach (BoxCollider2D o in boxes.Where(o => !o.isTrigger && !o.transform.Under(t) && own.Touches(o, -0.0001f))) {
                 Vector3 p = t.position;
-                if (step.x != 0) p.x = step.x > 0 ? o.Min.x - own.size.x / 2 : o.Max.x + own.size.x / 2;
-                else p.y = step.y > 0 ? o.Min.y - own.size.y / 2 : o.Max.y + own.size.y / 2;
+                if (step.x != 0) {
+                    p.x = step.x > 0 ? o.Min.x - own.size.x / 2 : o.Max.x + own.size.x / 2;
+                    rb.velocity.x = 0;
+                } else {
+                    p.y = step.y > 0 ? o.Min.y - own.size.y / 2 : o.Max.y + own.size.y / 2;
+                    rb.velocity = new Vector2(0, 0);
+                }
                 t.position = p;
-                rb.velocity = new Vector2(0, 0);
             }
         }
     }

@@ -43,5 +43,7 @@ public class TitleTest {
         Assert.Contains("Play Games: leaderboard", output);
         Assert.StartsWith("[Title]", status[3]);
         Assert.Equal(5, status.Length);
+        Assert.Contains("Success!", output);
+        Assert.Equal(2, HostRun.Count(output, "NewScene!"));
     }
 }
