@@ -21,10 +21,7 @@ namespace GooglePlayGames {
 
         public static PlayGamesPlatform Instance => instance ??= new PlayGamesPlatform();
         public static void InitializeInstance(PlayGamesClientConfiguration configuration) { instance = new PlayGamesPlatform(); }
-        public static PlayGamesPlatform Activate() {
-            Social.Active = Instance;
-            return Instance;
-        }
+        public static void Activate() { Social.Active = Instance; }
 
         public ILocalUser localUser => this;
         public void Authenticate(Action<bool> callback) {
