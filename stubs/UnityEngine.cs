@@ -322,7 +322,8 @@ namespace UnityEngine {
         }
 
         // Each body falls under gravity and moves by its velocity, one axis at a time; a solid box
-        // stops against another (on landing or under a ceiling, sideways too). Boxes that first touch, where one has a body, get Unity's messages.
+        // stops against another (on landing or under a ceiling, sideways too). Boxes that first
+        // touch, where one has a body, get Unity's messages.
         static void Physics() {
             List<BoxCollider2D> boxes = Boxes().ToList();
             foreach (Rigidbody2D rb in All().SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
