@@ -163,8 +163,8 @@ public class AKanri {
         for (int i = 0; i < go.Length; i++) {
             namae[i]=GetParentsName(go[i].transform);
         }
-        // The order follows the device's current culture.
-        System.Array.Sort(namae,StringComparer.CurrentCulture);
+        // Ordinal order is the same on every device, whatever its locale.
+        System.Array.Sort(namae,StringComparer.Ordinal);
         GameObject[] sasi = new GameObject[go.Length];
         for (int i = 0; i < go.Length; i++) {
             string sasi2 = GetParentsName(go[i].transform);
