@@ -7,8 +7,8 @@ public class CDokan : MonoBehaviour {
 
         // Any collider entering is placed 2 units below the child "DokanDeguti", and the camera
         // background turns black.
-        Transform hoge = transform.FindChild("DokanDeguti").transform;
-        Coms.SetXY(collider.transform,hoge.position.x,hoge.position.y - 2f);
+        Transform deguti = transform.FindChild("DokanDeguti").transform;
+        Coms.SetXY(collider.transform,deguti.position.x,deguti.position.y - 2f);
         
         GameObject main = GameObject.Find("Main Camera");
         Camera cam = main.GetComponent<Camera>();
