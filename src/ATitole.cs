@@ -9,14 +9,12 @@ using UnityEngine.UI;
 public class ATitole : MonoBehaviour {
     AKyouyuu ky;
 
-    //New
     SaveDatas sd;
 
 	void Start () {
         ky = AKyouyuu.Instance;
         GameServiceSetup();
 
-        //new
         sd = ShiyoureiLoad();
         if (sd != null) {
             // After a game, the higher of its score and the saved one is kept as the best score.
