@@ -101,8 +101,7 @@ public class AKanri {
     /// <returns></returns>
     public int KeikaMiri( DateTime olde ) {
         // Uses wall-clock time, so a change to the device clock changes the result.
-        DateTime dt = System.DateTime.Now;
-        return (int) ( dt - olde ).TotalMilliseconds;
+        return (int) ( DateTime.Now - olde ).TotalMilliseconds;
     }
 
     /// <summary>
@@ -184,11 +183,9 @@ public class AKanri {
     /// </summary>
     public string GetParentsName(Transform self) {
         string child = self.gameObject.name;
-        string parent = null;
         //self.parent==親
         for (Transform t = self.parent; t != null; t = t.parent) {
-            parent = t.name;
-            child = parent + "_" + child;
+            child = t.name + "_" + child;
         }
         return child;
     }

@@ -76,11 +76,7 @@ public class ATitole : MonoBehaviour {
         PlayerPrefs.Save();
     }
     public SaveDatas ShiyoureiLoad() {
-        SaveDatas data = SaveKanri.Load<SaveDatas>( "key" );
-        if (data != null) {
-            return data;
-        }
-        return null;
+        return SaveKanri.Load<SaveDatas>( "key" );
     }
    
 	void Update () {
