@@ -144,7 +144,7 @@ public class AIO : MonoBehaviour {
             ky.isAct = true;
             // Passes the negated current z angle, the counterpart of the 90 passed when the player
             // falls.
-            Coms.SetTaore(ky.jiki, -ky.jiki.transform.localEulerAngles.z);
+            Coms.SetTaore(ky.jiki, -ky.jiki.localEulerAngles.z);
             if (ky.isGouru) {
                 ky.jiki.position = ky.gouruPositon;
             } else {

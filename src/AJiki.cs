@@ -125,7 +125,7 @@ public class AJiki : MonoBehaviour {
                 for (int i = 0; i < ky.taki.Length; i++) {
                     if (collision.transform == ky.taki[i]) {
                         anime.SetBool("taore", false);
-                        Coms.SetTaore(ky.jiki, -ky.jiki.transform.localEulerAngles.z);
+                        Coms.SetTaore(ky.jiki, -ky.jiki.localEulerAngles.z);
                         ky.isAct = true;
                         ky.jyoutai = ky.JYOUTAI_TATI;
                     }

@@ -36,7 +36,7 @@ public class AKanri {
             // Every "Hou" object needs children named "Tama" and "Senser", and Senser needs a
             // CGimikku.
             tama[i] = gameObjects[i].transform.FindChild("Tama").transform;
-            cg[i] = gameObjects[i].transform.FindChild("Senser").transform.GetComponent<CGimikku>();
+            cg[i] = gameObjects[i].transform.FindChild("Senser").GetComponent<CGimikku>();
             cg[i].ban = i;
             if (cg[i].type == 'I' ) {
                 numiban[icount] = i;

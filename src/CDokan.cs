@@ -7,7 +7,7 @@ public class CDokan : MonoBehaviour {
 
         // Any collider entering is placed 2 units below the child "DokanDeguti", and the camera
         // background turns black.
-        Transform deguti = transform.FindChild("DokanDeguti").transform;
+        Transform deguti = transform.FindChild("DokanDeguti");
         Coms.SetXY(collider.transform,deguti.position.x,deguti.position.y - 2f);
         
         GameObject main = GameObject.Find("Main Camera");

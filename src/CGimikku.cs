@@ -38,7 +38,7 @@ public class CGimikku :MonoBehaviour {
     void Start () {
         
         // Needs a sibling named "Tama" under the same parent.
-        tr = transform.parent.Find("Tama").transform;
+        tr = transform.parent.Find("Tama");
         //ブロックの本来の位置
         xs = tr.position.x;
         ys = tr.position.y;
